@@ -1,0 +1,67 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// A tile in the badge grid, showing the badge locked or unlocked.
+/// </summary>
+public class BadgeObject : MonoBehaviour {
+
+	public Badge myBadge;
+	public bool bDead = false;
+	public Image myImage, lockImage;
+
+	public void Initialize()
+	{
+        lockImage.enabled = !myBadge.bCompleted;
+
+        myImage.sprite = myBadge.badgeImage;
+
+        // The locked tint is only ever applied here, never cleared, so a reused tile keeps the
+        // tint after unlocking.
+        if (lockImage.enabled)
+            myImage.color = ColorManager.CM.badgeLockedColor;
+
+    }
+
+    public void Initialize(Badge newBadge)
+    {
+        myBadge = newBadge;
+
+        lockImage.enabled = !myBadge.bCompleted;
+
+        myImage.sprite = myBadge.badgeImage;
+
+        if (lockImage.enabled)
+            myImage.color = ColorManager.CM.badgeLockedColor;
+    }
+
+    void OnBecameVisible()
+    {
+        myImage.enabled = true;
+    }
+
+    void OnBecameInvisible()
+    {
+        myImage.enabled = false;
+    }
+
+    public void ChangeState()
+    {
+        print("ChangeState");
+
+        // Opens the badge detail page for this badge. BadgeDetails reads BM.currentBadge on
+        // enable.
+        BadgeManager.BM.currentBadge = myBadge;
+
+        MenuStates.MS.ChangeState(16);
+    }
+
+    void Die()
+	{
+		// bDead set to true keeps the object from being destroyed.
+		if (bDead)
+			return;
+
+		Destroy(this.gameObject);
+	}
+}
