@@ -95,7 +95,7 @@ public class BackButtonNavigation : MonoBehaviour {
 		{
 			print ("View Pack");
 			if (!bStarter)
-				MS.ChangeState(MenuState.Packs_Product);
+				MS.ChangeState(MenuState.Packs);
 			else if (bStarter)
 				MS.ChangeState(MenuState.Packs_Starter);
 
@@ -134,7 +134,7 @@ public class BackButtonNavigation : MonoBehaviour {
 			bDontReloadState = true;
 
 			if (!bStarter)
-				MS.ChangeState (MenuState.Packs_Product);
+				MS.ChangeState (MenuState.Packs);
 			else if (bStarter)
 				MS.ChangeState (MenuState.Packs_Starter);
 
@@ -150,7 +150,7 @@ public class BackButtonNavigation : MonoBehaviour {
 			{
 				print ("loaded level = "+Application.loadedLevel);
 				// Scene 0 reopens the current pack's product page through pack navigation. Scene 1
-				// switches to Packs_Product. Other scenes do nothing.
+				// switches to Packs. Other scenes do nothing.
 				int loadLvl = Application.loadedLevel;
 				switch (loadLvl)
 				{
@@ -162,7 +162,7 @@ public class BackButtonNavigation : MonoBehaviour {
 					
 					case 1: // explore screen
 					// reload the product page
-					MS.ChangeState (MenuState.Packs_Product);
+					MS.ChangeState (MenuState.Packs);
 					
 					break;
 					

@@ -396,7 +396,7 @@ public class PackAllFigures : PackObject
         // the same screen.
         DisplayScreenShots.DSS.LoadImages(myPack, false) ;
 
-        if ( myPack.PackType == PackType.STARTER )
+        if ( myPack.PackType == Pack.Starter )
             BackButtonNavigation.BBN.bStarter = true;
 
         MenuStates.MS.ChangeState( MenuState.ScreenShot );

@@ -35,7 +35,7 @@ public class PackProduct : PackObject
         base.Initialize( newPack );
 
         // Starter Pack
-        if ( myPack.PackType == PackType.STARTER )
+        if ( myPack.PackType == Pack.Starter )
         {
             characterImage.sprite = Resources.Load<Sprite>("Packs/" + newPack.Number);
             productText.text = "Starter Pack";
@@ -97,7 +97,7 @@ public class PackProduct : PackObject
 
     public override void ChangeState( int num )
     {
-        if ( myPack.PackType == PackType.STARTER )
+        if ( myPack.PackType == Pack.Starter )
             BackButtonNavigation.BBN.SetReturnToCharacter( myPack );
 
         PackNavigation.PN.GoToProductPage(myPack);

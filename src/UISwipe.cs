@@ -1,13 +1,6 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 
-public enum DirectionType
-{
-	None,
-	Left,
-	Right
-}
-
 public class UISwipe : UIBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
 {
 
