@@ -159,6 +159,9 @@ public static class App
     static void Texts(GameObject go, string path, Dictionary<Transform, HashSet<GameObject>> pages, StringBuilder text)
     {
         List<string> seen = new List<string>();
+        BadgeObject badge = go.GetComponent<BadgeObject>();
+        if (badge != null)
+            text.AppendLine("  " + path + go.name + ": " + (badge.lockImage.enabled ? "locked" : "unlocked"));
         foreach (Component c in go.GetComponentsInChildren<Component>(false).Where(c => c.gameObject == go))
         {
             string shown = c is Text && ((Text)c).enabled ? ((Text)c).text

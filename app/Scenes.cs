@@ -403,15 +403,15 @@ public static class Scenes
         Add<PlayVidoe>("Player", videos.goFullScreenVideo).url = "http://videoserver.example/videos/trailer_uk.mp4";
 
         GameObject root = Go("Screens");
-        GameObject Screen(MenuState state, bool active = false)
+        GameObject Screen(MenuState state)
         {
-            GameObject go = Go(state + "Screen", root, active);
+            GameObject go = Go(state + "Screen", root);
             screens[(int)state] = go;
             return go;
         }
 
         // Home
-        GameObject home = Screen(MenuState.Home, true);
+        GameObject home = Screen(MenuState.Home);
         Say("Title", home, Translation.biggerImagination_11);
         Say("Tagline", home, Translation.BreakTheRules_12);
         Add<ChangeScene>("ScanButton", home).sceneName = "Scan";
@@ -520,7 +520,7 @@ public static class Scenes
         GameObject requirements = Screen(MenuState.Badges_Requirements);
         BadgeDetails details = requirements.AddComponent<BadgeDetails>();
         details.badgeName = Label("BadgeName", requirements);
-        details.badgeRequirements = Label("BadgeRequirements", requirements);
+        details.badgeRequirements = Label("Requirements", requirements);
         details.badgeImage = Add<Image>("BadgeImage", requirements);
         BadgeRequirements close = Add<BadgeRequirements>("BadgeRequirements", requirements);
         close.tName = details.badgeName;
@@ -640,14 +640,14 @@ public static class Scenes
         Managers(screens);
         Add<FindAndSaveDataSetFiles>("FindAndSaveDataSetFiles");
 
-        GameObject scanScreen = Go("ScanScreen", null, false);
+        GameObject scanScreen = Go("ScanScreen");
         screens[(int)MenuState.Scan] = scanScreen;
         Say("Title", scanScreen, Translation.scanPack_69);
         Say("Description", scanScreen, Translation.scanDescription_70);
-        Add<ChangeScene>("HomeButton", scanScreen).sceneName = "UI";
-        GameObject packScreen = Go("PacksScreen", null, false);
+        Add<ChangeScene>("HomeButton").sceneName = "UI";
+        GameObject packScreen = Go("PacksScreen");
         screens[(int)MenuState.Packs] = packScreen;
-        GameObject starterScreen = Go("PacksStarterScreen", null, false);
+        GameObject starterScreen = Go("PacksStarterScreen");
         screens[(int)MenuState.Packs_Starter] = starterScreen;
         Say("Title", starterScreen, Translation.starterPack_45);
 

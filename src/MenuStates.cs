@@ -30,6 +30,21 @@ public class MenuStates : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Every screen has run its own Awake by now; only the current state's screen stays on.
+	/// </summary>
+	void Start()
+	{
+		GameObject goCurrent = goStates[(int)currentState];
+		foreach (GameObject go in goStates)
+		{
+			if (go != null && go != goCurrent)
+			{
+				go.SetActive(false);
+			}
+		}
+	}
+
+	/// <summary>
 	/// For buttons, which pass the MenuState's number.
 	/// </summary>
 	public void ChangeState(int state)

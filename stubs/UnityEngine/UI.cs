@@ -98,10 +98,31 @@ namespace UnityEngine.UI
         public ButtonClickedEvent onClick = new ButtonClickedEvent();
     }
 
-    public class ScrollRect : UIBehaviour
+    /// <summary>Dragging moves the normalized position by the drag over dragRange pixels (a screen's width
+    /// unless set); the fling stops when the drag ends.</summary>
+    public class ScrollRect : UIBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
     {
         public Vector2 normalizedPosition;
         public Vector2 velocity;
+        public float dragRange;
+        float lastX;
+
+        public void OnBeginDrag(PointerEventData eventData)
+        {
+            lastX = eventData.position.x;
+        }
+
+        public void OnDrag(PointerEventData eventData)
+        {
+            float range = dragRange > 0 ? dragRange : UnityEngine.Screen.width;
+            normalizedPosition = new Vector2(normalizedPosition.x - (eventData.position.x - lastX) / range, normalizedPosition.y);
+            lastX = eventData.position.x;
+        }
+
+        public void OnEndDrag(PointerEventData eventData)
+        {
+            velocity = Vector2.zero;
+        }
 
         public void StopMovement()
         {
