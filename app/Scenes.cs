@@ -351,7 +351,6 @@ public static class Scenes
         back.returnToCharacterPack = Blank();
         CharacterManager characters = Add<CharacterManager>("CharacterManager");
         characters.characters = Catalogue.Characters();
-        LeavingApp leaving = Add<LeavingApp>("LeavingApp");
         SoundController sounds = Add<SoundController>("SoundController");
         sounds.goPlaySound = SoundPrefab();
         PlayMusic music = Add<PlayMusic>("PlayMusic");
@@ -362,10 +361,6 @@ public static class Scenes
         wallpapers.snapShot = wallpapers.gameObject.AddComponent<CaptureAndSave>();
         Share share = Add<Share>("Share");
         share.snapShot = share.gameObject.AddComponent<CaptureAndSave>();
-        DisplayScreenShots pictures = Add<DisplayScreenShots>("DisplayScreenShots");
-        VideoChooseCharacter chooser = Add<VideoChooseCharacter>("VideoChooseCharacter");
-        chooser.characterSetOf2 = new[] { new Character(), new Character() };
-        chooser.characterSetOf3 = new[] { new Character(), new Character(), new Character() };
 
         CameraFX camera = Add<CameraFX>("CameraFX");
         camera.fisheye = camera.gameObject.AddComponent<Fisheye>();
@@ -528,6 +523,7 @@ public static class Scenes
         Say("Unlock", requirements, Translation.unlockRequirements_16);
 
         GameObject leave = Screen(MenuState.LeavingApp);
+        leave.AddComponent<LeavingApp>();
         Say("Leaving", leave, Translation.youAreAboutToLeave_66);
         Say("GoBack", leave, Translation.goBack_67);
         Say("Continue", leave, Translation.yesContinue_68);
@@ -568,17 +564,18 @@ public static class Scenes
         }
 
         GameObject screenshots = Screen(MenuState.ScreenShot);
-        pictures.images = Images("Picture", screenshots, 3);
+        screenshots.AddComponent<DisplayScreenShots>().images = Images("Picture", screenshots, 3);
         Text buildTitle = Label("BuildRebuildTitle", screenshots);
-        TranslateText buildTranslation = buildTitle.gameObject.AddComponent<TranslateText>();
-        buildTranslation.myText = buildTitle;
-        buildTranslation.translation = Translation.buildRebuild_61;
         BuildRebuildTextSplit split = buildTitle.gameObject.AddComponent<BuildRebuildTextSplit>();
-        split.myTranslation = buildTranslation;
-        split.myText = buildTitle;
+        split.myTranslation = buildTitle.gameObject.AddComponent<TranslateText>();
+        split.myTranslation.myText = split.myText = buildTitle;
+        split.myTranslation.translation = Translation.buildRebuild_61;
 
         GameObject choose = Screen(MenuState.VideoChooseCharacter);
         Say("Title", choose, Translation.SelectMinifigures_86);
+        VideoChooseCharacter chooser = choose.AddComponent<VideoChooseCharacter>();
+        chooser.characterSetOf2 = new[] { new Character(), new Character() };
+        chooser.characterSetOf3 = new[] { new Character(), new Character(), new Character() };
         chooser.goSetOf2 = Go("SetOf2", choose);
         chooser.imageSetOf2 = Images("Figure", chooser.goSetOf2, 2);
         chooser.goSetOf3 = Go("SetOf3", choose);

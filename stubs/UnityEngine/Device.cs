@@ -497,6 +497,8 @@ namespace UnityEngine
                 played = 0;
             pausedClip = null;
             startedAt = Time.time;
+            if (clip != null)
+                Engine.Report("sound played: " + clip.name);
         }
 
         public void Pause()
