@@ -13,7 +13,7 @@ using Vuforia;
 /// <summary>
 /// Sets the app going through the engine stand-in and takes the user's actions, one a line:
 /// "tap OBJECT METHOD [ARGUMENT]" (as a button's onClick calls a method of one of the object's
-/// components), "drag OBJECT DX" (a horizontal drag of DX pixels), "see TARGET" / "lose TARGET" (the
+/// components, then the listeners that scripts added to the object's Button), "drag OBJECT DX" (a horizontal drag of DX pixels), "see TARGET" / "lose TARGET" (the
 /// camera sees or loses a scan target), "wait SECONDS". After each it tells what the user would see.
 /// </summary>
 public static class App
@@ -86,6 +86,9 @@ public static class App
             try
             {
                 method.Invoke(c, args);
+                Button button = go.GetComponent<Button>();
+                if (button != null)
+                    button.onClick.Invoke();
             }
             catch (TargetInvocationException e)
             {

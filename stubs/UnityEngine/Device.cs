@@ -305,6 +305,7 @@ namespace UnityEngine
     public class WWW
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+        static readonly List<Task> pending = new List<Task>();
         readonly Task task;
         byte[] result;
         string failure;
@@ -337,6 +338,15 @@ namespace UnityEngine
                 return;
             }
             task = Fetch(uri, form);
+            pending.Add(task);
+        }
+
+        /// <summary>A frame takes real time on a device: downloads asked for in a frame are answered (ten
+        /// seconds at most) by its end, whether a script yields them or polls isDone.</summary>
+        internal static void FinishPending()
+        {
+            Task.WaitAll(pending.ToArray(), TimeSpan.FromSeconds(10));
+            pending.Clear();
         }
 
         async Task Fetch(Uri uri, WWWForm form)

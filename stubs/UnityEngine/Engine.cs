@@ -162,7 +162,7 @@ namespace UnityEngine
                 Step(0.02f);
         }
 
-        /// <summary>One frame: Start, FixedUpdate, Update, OnGUI, animations, due Invokes, coroutines, destroys, a scene load.</summary>
+        /// <summary>One frame: Start, FixedUpdate, Update, OnGUI, animations, due Invokes, coroutines, downloads, destroys, a scene load.</summary>
         public static void Step(float deltaTime)
         {
             Time.deltaTime = deltaTime;
@@ -199,6 +199,7 @@ namespace UnityEngine
                     Advance(r);
             }
 
+            WWW.FinishPending();
             Object[] doomed = toDestroy.ToArray();
             toDestroy.Clear();
             foreach (Object o in doomed)
