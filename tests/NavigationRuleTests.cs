@@ -60,10 +60,13 @@ public class NavigationRuleTests : AppTest
     }
 
     [Fact]
-    public void ScanningAStarterFigureOpensTheStarterPage()
+    public void ScanningAStarterFigureOrAnUnknownTargetOpensTheStarterPage()
     {
         Act("tap ScanButton GoToScene", "wait 1", "see Batman-top");
         Assert.Equal(MenuState.Packs_Starter, State);
+        Act("tap ScanResults Reset", "see Mystery_Figure-top");
+        Assert.Equal(MenuState.Packs_Starter, State);
+        Assert.Null(ScanResults_Scan.SRS.myPack.Number);
         NoErrors();
     }
 
