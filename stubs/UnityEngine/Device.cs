@@ -74,7 +74,6 @@ namespace UnityEngine
     public class TextAsset : Object
     {
         public string text;
-        public byte[] bytes;
     }
 
     public class Texture : Object
@@ -93,11 +92,6 @@ namespace UnityEngine
             data = new byte[width * height * 4];
         }
 
-        internal Texture2D(byte[] fileBytes)
-        {
-            data = fileBytes;
-        }
-
         public byte[] GetRawTextureData()
         {
             return data;
@@ -106,7 +100,6 @@ namespace UnityEngine
 
     public class Sprite : Object
     {
-        public Texture2D texture;
     }
 
     public class AudioClip : Object
@@ -132,7 +125,7 @@ namespace UnityEngine
             Object asset;
             if (!loaded.TryGetValue(key, out asset))
             {
-                asset = Read(file, typeof(T));
+                asset = Read(file);
                 loaded[key] = asset;
             }
             return asset as T;
@@ -151,7 +144,7 @@ namespace UnityEngine
             return Directory.GetFiles(dir, Path.GetFileName(path) + ".*").OrderBy(f => f).FirstOrDefault();
         }
 
-        static Object Read(string file, Type wanted)
+        static Object Read(string file)
         {
             string name = Path.GetFileNameWithoutExtension(file);
             byte[] bytes = File.ReadAllBytes(file);
@@ -159,14 +152,11 @@ namespace UnityEngine
             {
                 case ".png":
                 case ".jpg":
-                    Texture2D texture = new Texture2D(bytes) { name = name };
-                    if (wanted == typeof(Texture2D) || wanted == typeof(Texture))
-                        return texture;
-                    return new Sprite { name = name, texture = texture };
+                    return new Sprite { name = name };
                 case ".wav":
                     return new AudioClip { name = name, length = WavLength(bytes) };
                 default:
-                    return new TextAsset { name = name, text = Encoding.UTF8.GetString(bytes), bytes = bytes };
+                    return new TextAsset { name = name, text = Encoding.UTF8.GetString(bytes) };
             }
         }
 
@@ -432,11 +422,6 @@ namespace UnityEngine
             clips[newName] = newClip;
             if (clip == null)
                 clip = newClip;
-        }
-
-        public bool isPlaying
-        {
-            get { return playing != null; }
         }
 
         public bool Play()

@@ -88,10 +88,6 @@ namespace UnityEngine
         internal bool asset;
         internal readonly int order;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -175,13 +171,6 @@ namespace UnityEngine
             foreach (Component c in components.ToArray())
                 if (c is MonoBehaviour && !c.destroyed)
                     Engine.Message(c, methodName, value);
-        }
-
-        public void BroadcastMessage(string methodName)
-        {
-            SendMessage(methodName);
-            for (int i = 0; i < transform.childCount; i++)
-                transform.GetChild(i).gameObject.BroadcastMessage(methodName);
         }
 
         public static GameObject Find(string name)
@@ -298,12 +287,11 @@ namespace UnityEngine
         }
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         Transform parentValue;
         internal readonly List<Transform> children = new List<Transform>();
         public Vector3 position;
-        public Vector3 localPosition;
         public Quaternion rotation = Quaternion.identity;
         public Vector3 localScale = Vector3.one;
         public Vector3 eulerAngles;
@@ -339,11 +327,6 @@ namespace UnityEngine
             Engine.Refresh(gameObject);
         }
 
-        public void SetParent(Transform newParent, bool worldPositionStays)
-        {
-            SetParent(newParent);
-        }
-
         public void Rotate(float x, float y, float z)
         {
             eulerAngles = eulerAngles + new Vector3(x, y, z);
@@ -355,11 +338,6 @@ namespace UnityEngine
                 if (t.name == childName)
                     return t;
             return null;
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            return children.ToArray().GetEnumerator();
         }
 
         public new T GetComponentInChildren<T>()
