@@ -6,17 +6,13 @@ using UnityEngine;
 public class Fisheye : MonoBehaviour
 {
 	public float strengthX;
-	public float strengthY;
 }
 
 public class FastBloom : MonoBehaviour
 {
-	public float threshold;
-	public float intensity;
 }
 
 public class Vignetting : MonoBehaviour
 {
-	public float intensity;
 	public float chromaticAberration;
 }

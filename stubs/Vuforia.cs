@@ -27,18 +27,9 @@ namespace Vuforia
 	{
 		public string Name { get; private set; }
 
-		/// <summary>The element the target came from (e.g. ImageTarget).</summary>
-		public string Kind { get; private set; }
-
-		public DataSetTarget(string name, string kind)
+		public DataSetTarget(string name)
 		{
 			Name = name;
-			Kind = kind;
-		}
-
-		public override string ToString()
-		{
-			return Kind + " " + Name;
 		}
 	}
 
@@ -76,15 +67,6 @@ namespace Vuforia
 			get
 			{
 				return mTrackable;
-			}
-		}
-
-		/// <summary>The status set last (NOT_FOUND until the camera has seen the target).</summary>
-		public Status CurrentStatus
-		{
-			get
-			{
-				return mStatus;
 			}
 		}
 
@@ -176,7 +158,7 @@ namespace Vuforia
 				XAttribute nameAttribute = element.Attribute("name");
 				if (nameAttribute != null && nameAttribute.Value.Length > 0)
 				{
-					mTargets.Add(new DataSetTarget(nameAttribute.Value, element.Name.LocalName));
+					mTargets.Add(new DataSetTarget(nameAttribute.Value));
 				}
 			}
 			return true;
