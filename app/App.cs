@@ -127,7 +127,11 @@ public static class App
         text.AppendLine("[" + menu.currentState + "]");
         GameObject screen = menu.goStates[(int)menu.currentState];
         if (screen != null)
-            Texts(screen, "", Pages(screen), text);
+        {
+            Dictionary<Transform, HashSet<GameObject>> pages = Pages(screen);
+            foreach (Transform child in screen.transform.GetComponentsInChildren<Transform>(false).Where(t => t.parent == screen.transform))
+                Texts(child.gameObject, "", pages, text);
+        }
         BadgeManager badges = BadgeManager.BM;
         if (badges != null && badges.notificationBanner.myRect.anchoredPosition != badges.notificationBanner.startPosition)
             text.AppendLine("  banner: " + badges.notificationBanner.badgeName.text);
@@ -182,7 +186,7 @@ public static class App
         {
             GameObject child = go.transform.GetChild(i).gameObject;
             if (child.activeSelf && (page == null || page.Contains(child)))
-                Texts(child, path + (path == "" && go == MenuStates.MS.goStates[(int)MenuStates.MS.currentState] ? "" : go.name + "/"), pages, text);
+                Texts(child, path + go.name + "/", pages, text);
         }
     }
 }

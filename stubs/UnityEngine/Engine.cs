@@ -34,6 +34,7 @@ namespace UnityEngine
         static readonly List<Routine> routines = new List<Routine>();
         static readonly List<Object> toDestroy = new List<Object>();
         static readonly Dictionary<string, MethodInfo[]> methods = new Dictionary<string, MethodInfo[]>();
+        static readonly MethodInfo memberwise = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
         static int nextOrder;
         static int building;
         static string pendingScene;
@@ -175,8 +176,9 @@ namespace UnityEngine
                     Message(mb, "Start");
                 }
             }
+            MonoBehaviour[] live = Live();
             foreach (string message in new[] { "FixedUpdate", "Update", "OnGUI" })
-                foreach (MonoBehaviour mb in Live())
+                foreach (MonoBehaviour mb in live)
                     if (mb.started && mb.isActiveAndEnabled && !mb.destroyed)
                         Message(mb, message);
             foreach (GameObject go in Objects())
@@ -475,7 +477,6 @@ namespace UnityEngine
             to.rotation = from.rotation;
             map[source] = go;
             map[from] = to;
-            MethodInfo memberwise = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
             foreach (Component c in source.components.Skip(1))
             {
                 Component copy = (Component)memberwise.Invoke(c, null);
