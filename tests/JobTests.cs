@@ -82,6 +82,8 @@ public class JobTests : AppTest
         Assert.Contains("Heading: DC COMICS", shown);
         Assert.Contains("Content/71207/Product: DC Comics Team Pack", shown);
         Assert.Contains("Content/71170/Product: Starter Pack", shown);
+        // the starter tile's own listener stays on its copy of the prefab
+        Assert.Contains("Content/71207/Number: 71207", Act("tap 71207 ChangeState 0"));
         NoErrors();
     }
 

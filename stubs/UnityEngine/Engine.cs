@@ -511,6 +511,10 @@ namespace UnityEngine
                     {
                         f.SetValue(copy, mapped);
                     }
+                    else if (value is Events.UnityEvent)
+                    {
+                        f.SetValue(copy, ((Events.UnityEvent)value).Copy());
+                    }
                     else if (value is Array && typeof(Object).IsAssignableFrom(f.FieldType.GetElementType()))
                     {
                         Array array = (Array)((Array)value).Clone();

@@ -10,7 +10,15 @@ namespace UnityEngine.Events
 
     public class UnityEvent
     {
-        readonly List<UnityAction> listeners = new List<UnityAction>();
+        List<UnityAction> listeners = new List<UnityAction>();
+
+        /// <summary>An Instantiate'd copy's own event, holding the listeners that this one has now.</summary>
+        internal UnityEvent Copy()
+        {
+            UnityEvent copy = (UnityEvent)MemberwiseClone();
+            copy.listeners = new List<UnityAction>(listeners);
+            return copy;
+        }
 
         public void AddListener(UnityAction call)
         {
