@@ -24,6 +24,17 @@ public class BackButtonNavigation : MonoBehaviour {
 		BBN = this;	
 	}
 
+	void Start ()
+	{
+		// the flag is for the one state change that the back button makes
+		MenuStates.MS.dOnChangeState += ClearDontReloadState;
+	}
+
+	void ClearDontReloadState (MenuState state)
+	{
+		bDontReloadState = false;
+	}
+
 
 	public void SetReturnToCharacter (Product newPack)
 	{
@@ -94,6 +105,8 @@ public class BackButtonNavigation : MonoBehaviour {
 		else if (MS.currentState == MenuState.WhereToBuy)
 		{
 			print ("View Pack");
+			bDontReloadState = true;
+
 			if (!bStarter)
 				MS.ChangeState(MenuState.Packs);
 			else if (bStarter)

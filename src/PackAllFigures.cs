@@ -407,6 +407,10 @@ public class PackAllFigures : PackObject
     {
         print( "Build/Rebuild" );
         DisplayScreenShots.DSS.LoadImages( myPack, true );
+
+        if ( myPack.PackType == Pack.Starter )
+            BackButtonNavigation.BBN.bStarter = true;
+
         MenuStates.MS.ChangeState( MenuState.ScreenShot );
         AnalyticsManager.AM.SendEvent( "gallery_viewed_" + myPack.CharacterName );
     }
@@ -414,6 +418,10 @@ public class PackAllFigures : PackObject
     public void WhereToBuy()
     {
         print( "WherToBuy" );
+
+        if ( myPack.PackType == Pack.Starter )
+            BackButtonNavigation.BBN.bStarter = true;
+
         MenuStates.MS.ChangeState( MenuState.WhereToBuy );
     }
 

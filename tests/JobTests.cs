@@ -47,6 +47,9 @@ public class JobTests : AppTest
         Assert.Equal(MenuState.MyCollection, State);
         Act("tap MenuStates ChangeState 15", "tap Trailer PlayVideo", "tap BackButton ChangeState");
         Assert.Equal(MenuState.Videos, State);
+        // the list that opens next is built anew
+        Act("tap MenuStates ChangeState 8", "tap PackNavigation SetPackType 3");
+        Assert.Contains("Heading: LEVEL PACKS", Act("tap MenuStates ChangeState 10"));
         NoErrors();
     }
 
@@ -317,10 +320,10 @@ public class JobTests : AppTest
     [Fact]
     public void J20_WhereToBuyAndComingSoon()
     {
-        OpenPack(3, "71203");
-        Act("tap 71203 WhereToBuy");
+        OpenPack(3, "71202");
+        Act("tap 71202 WhereToBuy");
         Assert.Equal(MenuState.WhereToBuy, State);
-        Act("tap BackButton ChangeState");
+        Assert.Contains("Content/71202/Number: 71202", Act("tap BackButton ChangeState"));
         Assert.Equal(MenuState.Packs, State);
         OpenPack(2, "71217");
         Act("tap 71217 ComingSoon");

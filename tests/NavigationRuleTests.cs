@@ -30,9 +30,13 @@ public class NavigationRuleTests : AppTest
     }
 
     [Fact]
-    public void BackFromTheStartersPicturesReturnsToTheStarterPage()
+    public void BackFromTheStartersPicturesAndStoreReturnsToTheStarterPage()
     {
         Act("tap MenuStates ChangeState 8", "tap PackNavigation SetPackType 0", "tap StarterPack ViewGallery", "tap BackButton ChangeState");
+        Assert.Equal(MenuState.Packs_Starter, State);
+        Act("tap StarterPack BuildRebuild", "tap BackButton ChangeState");
+        Assert.Equal(MenuState.Packs_Starter, State);
+        Act("tap StarterPack WhereToBuy", "tap BackButton ChangeState");
         Assert.Equal(MenuState.Packs_Starter, State);
         Act("tap BackButton ChangeState");
         Assert.Equal(MenuState.Packs_Brand, State);
