@@ -62,8 +62,21 @@ public static class App
         if (failure != null)
             return failure;
         if (words[0] != "wait")
-            Engine.Run(0.5f);
+        {
+            // a scene that the action loads has had its first frames before the user sees it
+            int loads;
+            do
+            {
+                loads = SceneLoads();
+                Engine.Run(0.5f);
+            } while (SceneLoads() != loads);
+        }
         return Describe();
+    }
+
+    static int SceneLoads()
+    {
+        return Engine.Asked.Count(a => a.StartsWith("scene loaded: "));
     }
 
     static string Tap(string objectName, string methodName, string argument)

@@ -104,7 +104,8 @@ public static class Scenes
     {
         MenuStates menu = Add<MenuStates>("MenuStates");
         menu.goStates = screens;
-        Add<LanguageController>("LanguageController");
+        if (LanguageController.LC == null)
+            Add<LanguageController>("LanguageController");
         Add<LocationManager>("LocationManager");
         Add<EnumeratorHelp>("EnumeratorHelp");
         ProductManager products = Add<ProductManager>("ProductManager");

@@ -19,6 +19,8 @@ public class LanguageController : MonoBehaviour
 	void Awake()
 	{
 		LC = this;
+		// the chosen language lasts across scene loads, as the badge banner that listens to it does
+		DontDestroyOnLoad(this);
 
 		foreach (Language language in System.Enum.GetValues(typeof(Language)))
 		{

@@ -374,6 +374,10 @@ public class JobTests : AppTest
         Assert.Contains("ProgressText: 1 / 7 COLLECTED", Act("tap LanguageController ChangeLanguage 0"));
         Act("tap MenuStates ChangeState 1", "tap Collector1 ChangeState");
         Assert.Contains("BadgeName: Sammler", Act("tap LanguageController ChangeLanguage 5"));
+        // the language lasts through a scene load, and a change after it reaches the new scene
+        Assert.Contains("Title: Pack scannen", Act("tap MenuStates ChangeState 0", "tap ScanButton GoToScene"));
+        Assert.Contains("ScannedPack/Name2_1: Polizeiauto", Act("see Bad_Cop-top"));
+        Assert.Contains("ScannedPack/Name2_1: Police Car", Act("tap LanguageController ChangeLanguage 0"));
         NoErrors();
     }
 
@@ -467,9 +471,12 @@ public class JobTests : AppTest
     public void J29_LoadAnotherScene()
     {
         BadgeManager badges = BadgeManager.BM;
-        Act("tap ScanButton GoToScene", "wait 1");
+        Act("tap ScanButton GoToScene");
         Assert.Contains("scene loaded: Scan", Engine.Asked);
-        Act("tap HomeButton GoToScene", "wait 1", "tap CharacterButton GoToCharacterScene", "wait 1");
+        Act("tap HomeButton GoToScene");
+        // the loaded scene has started before the next action
+        Assert.Contains("ProgressText: 0 / 11 BADGES", Act("tap CameraFX ChangeStates 1"));
+        Act("tap CameraFX ChangeStates 0", "tap CharacterButton GoToCharacterScene");
         Assert.Equal(3, Engine.Asked.Count(a => a == "scene loaded: UI"));
         Assert.Equal(MenuState.Home, State);
         Assert.Same(badges, BadgeManager.BM);
