@@ -464,8 +464,9 @@ public static class Scenes
         navigation.tName = Label("PackType", packs);
         navigation.tNumber = Label("PackNumber", packs);
         navigation.logoImage = Add<Image>("PackLogo", packs);
-        navigation.PO = Add<PackObject>("PackHeader", packs);
-        navigation.PO.myPack = Blank();
+        PackHeader header = Add<PackHeader>("PackHeader", packs);
+        header.myPack = Blank();
+        navigation.PO = header;
         Add<PackCircleBGAdjust>("PackCircle", packs);
         UISwipe swipe = Add<UISwipe>("PackSwipe", packs);
         swipe.pageTurnDist = 200;
@@ -486,6 +487,7 @@ public static class Scenes
         Add<UIImageFlip>("PackFlip", packs).returnSpeed = 2;
         DisplayPacks pages = PackList(packs, PackPagePrefab(), 1);
         pages.PV = null;
+        header.scroll = pages.PS;
         AddToCollectionBanner fanBanner = Add<AddToCollectionBanner>("FanBanner", packs);
         fanBanner.goBanner = Go("FanBannerBox", fanBanner.gameObject);
         fanBanner.bannerText = Add<TextMeshProUGUI>("FanBannerText", fanBanner.goBanner);

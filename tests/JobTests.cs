@@ -94,17 +94,25 @@ public class JobTests : AppTest
     public void J06_APacksPageAndItsNeighbours()
     {
         string shown = OpenPack(1, "71212");
+        Assert.Contains("PackNumber: 71212", shown);
         Assert.Contains("Content/71212/Type: FUN PACK", shown);
         Assert.Contains("Content/71212/Number: 71212", shown);
         Assert.Contains("Content/71212/Name2_0: Krusty", shown);
         Assert.Contains("Content/71212/Description: Krusty brings the fun", shown);
         Assert.Contains("Content/71212/Buttons/CollectionButton: ADD TO COLLECTION", shown);
         Assert.Equal(ColorManager.CM.greenColor, Get<Text>("Screens/PacksScreen/Content/71212/Type").color);
+        shown = Act("drag PackSwipe -300");
+        Assert.Contains("Content/71202/Number: 71202", shown);
+        Assert.DoesNotContain("71212", shown);
+        shown = Act("drag PackSwipe 300");
+        Assert.Contains("Content/71212/Number: 71212", shown);
+        Assert.DoesNotContain("71202", shown);
         shown = Act("tap PackNavigation SetCurrentPackByArrows 1");
         Assert.Contains("PackType: LEVEL PACK", shown);
-        Assert.Contains("PackNumber: 71202", shown);
-        shown = Act("drag PackSwipe 300");
+        Assert.Contains("Content/71202/Number: 71202", shown);
+        shown = Act("drag PacksScreen 1500", "wait 1.5");
         Assert.Contains("PackNumber: 71212", shown);
+        Assert.DoesNotContain("71202", shown);
         NoErrors();
     }
 

@@ -12,6 +12,7 @@ public class NavigationRuleTests : AppTest
         Assert.Contains("PackNumber: 71202", Act("tap PackNavigation SetCurrentPackByArrows 1"));
         Assert.Contains("PackNumber: 71202", Act("tap PackNavigation SetCurrentPackByArrows 1"));
         Assert.Contains("PackNumber: 71202", Act("drag PackSwipe 150"));
+        Assert.Contains("Content/71202/Number: 71202", Act("drag PackSwipe -300"));
         NoErrors();
     }
 
