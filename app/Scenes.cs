@@ -151,7 +151,7 @@ public static class Scenes
         {
             GameObject go = Go("PackTile");
             PackProduct tile = go.AddComponent<PackProduct>();
-            go.AddComponent<Button>();
+            go.AddComponent<Button>().onClick.AddListener(() => BadgeManager.BM.BadgeViewPackCheck());
             tile.characterImage = Add<Image>("Pack", go);
             tile.logoImage = Add<Image>("Logo", go);
             tile.fadedCircle = Add<Image>("Circle", go);

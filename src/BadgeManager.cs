@@ -94,10 +94,10 @@ public class BadgeManager : MonoBehaviour {
             currentBadge = badge;
             notificationBanner.Show(currentBadge);
 
-            BadgeCompleteCheck();
             int amount = GetCollectedAmount();
             // Example: with 5 badges earned the event name is "badges_collected_5".
             AnalyticsManager.AM.SendEvent("badges_collected_" + amount);
+            BadgeCompleteCheck();
         }
     }
 

@@ -15,36 +15,38 @@ public class BadgeRuleTests : AppTest
     {
         PlayerPrefs.SetInt("71213Collection", 1);
         PlayerPrefs.SetInt("71212Collection", 1);
+        PlayerPrefs.SetInt("PackViewer", 1);
         Restart();
         OpenPack(3, "71203");
         Act("tap 71203 AddToCollection");
         Assert.True(Earned("Collector1") && Earned("Collector3"));
-        Assert.Equal(new[] { "analytics event: badges_collected_1", "analytics event: badges_collected_2" }, BadgeEvents());
+        Assert.Equal(new[] { "analytics event: badges_collected_2", "analytics event: badges_collected_3" }, BadgeEvents());
     }
 
     [Fact]
     public void ABadgeEarnedWhileTheBannerIsOutWaitsItsTurn()
     {
-        OpenPack(1, "71213");
-        Act("tap 71213 AddToCollection");
-        Assert.Contains("banner: Collector", Act("tap 71213 AddToWishlist"));
-        Assert.True(Earned("Wisher1"));
-        Assert.Contains("banner: Wisher", Act("wait 3"));
+        Assert.Contains("banner: Pack Viewer", OpenPack(1, "71213"));
+        Assert.Contains("banner: Pack Viewer", Act("tap 71213 AddToCollection"));
+        Assert.True(Earned("Collector1"));
+        Assert.Contains("banner: Collector", Act("wait 3"));
         Assert.DoesNotContain("banner:", Act("wait 3"));
     }
 
     [Fact]
-    public void TheCompleteBadgeComesOnceWhenEveryOtherIsDone()
+    public void TheCompleteBadgeComesOnceWhenEveryOtherIsDoneAndEachBadgeSendsItsOwnCount()
     {
-        foreach (Badge badge in BadgeManager.BM.badges.Where(b => b.badgeType != BadgeType.Complete && b.Name != "PushFan" && b.Name != "Wisher1"))
+        string[] byUse = { "PushFan", "PackViewer", "Wisher1" };
+        foreach (Badge badge in BadgeManager.BM.badges.Where(b => b.badgeType != BadgeType.Complete && !byUse.Contains(b.Name)))
             PlayerPrefs.SetInt(badge.Name, 1);
         Restart();
         Act("tap BadgeManager BadgePushNotificationCheck");
         Assert.False(Earned("Complete"));
         OpenPack(1, "71213");
-        Act("tap 71213 AddToWishlist", "tap BadgeManager BadgeViewPackCheck");
+        Act("tap 71213 AddToWishlist");
         Assert.True(Earned("Complete"));
-        Assert.Equal("analytics event: badges_collected_11", BadgeEvents().Last());
-        Assert.Contains("banner: Completionist", Act("wait 3"));
+        Assert.Equal(new[] { 8, 9, 10, 11 }.Select(n => "analytics event: badges_collected_" + n), BadgeEvents());
+        // 3 s each after In the Know: Pack Viewer, Wisher, then this one
+        Assert.Contains("banner: Completionist", Act("wait 7.5"));
     }
 }

@@ -122,7 +122,6 @@ public class JobTests : AppTest
         OpenPack(2, "71207");
         string shown = Act("tap 71207 AddToCollection");
         Assert.Contains("Content/71207/Buttons/CollectionButton: REMOVE FROM COLLECTION", shown);
-        Assert.Contains("banner: Collector", shown);
         Assert.Contains("analytics event: collection_add_Wonder Woman", Engine.Asked);
         Assert.Equal(ColorManager.CM.clearColor, Get<Image>("Screens/PacksScreen/Content/71207/Buttons/CollectionButton").color);
         Assert.True(Earned("Collector1") && Earned("FanDC"));
@@ -141,7 +140,6 @@ public class JobTests : AppTest
         OpenPack(1, "71212");
         string shown = Act("tap 71212 AddToWishlist");
         Assert.Contains("Content/71212/Buttons/WishListButton: REMOVE FROM WISH LIST", shown);
-        Assert.Contains("banner: Wisher", shown);
         Assert.Contains("analytics event: wishlist_add_Krusty", Engine.Asked);
         Assert.True(Earned("Wisher1") && Earned("FanSimpsons"));
         Restart();
@@ -186,11 +184,11 @@ public class JobTests : AppTest
     [Fact]
     public void J11_BadgesEarnedShowTheBannerInTurn()
     {
-        OpenPack(2, "71207");
-        string shown = Act("tap 71207 AddToCollection");
-        Assert.Contains("banner: Collector", shown);
+        Assert.Contains("banner: Pack Viewer", OpenPack(2, "71207"));
         Assert.Contains("analytics event: badges_collected_1", Engine.Asked);
-        Assert.Contains("analytics event: badges_collected_2", Engine.Asked);
+        Act("tap 71207 AddToCollection");
+        Assert.Contains("analytics event: badges_collected_3", Engine.Asked);
+        Assert.Contains("banner: Collector", Act("wait 3"));
         Assert.Contains("banner: DC Comics Fan", Act("wait 3"));
         Assert.DoesNotContain("banner:", Act("wait 3"));
         Assert.Equal(1, PlayerPrefs.GetInt("FanDC"));
@@ -204,7 +202,7 @@ public class JobTests : AppTest
         string shown = Act("tap 71213 AddToCollection", "tap MenuStates ChangeState 1");
         Assert.Contains("Content/Collector1: unlocked", shown);
         Assert.Contains("Content/Collector3: locked", shown);
-        Assert.Contains("ProgressText: 1 / 11 BADGES", shown);
+        Assert.Contains("ProgressText: 2 / 11 BADGES", shown);
         shown = Act("tap Collector1 ChangeState");
         Assert.Equal(MenuState.Badges_Requirements, State);
         Assert.Contains("BadgeName: Collector", shown);
@@ -372,7 +370,7 @@ public class JobTests : AppTest
         Assert.Contains("Content/71213/Buttons/CollectionButton: AUS DER SAMMLUNG ENTFERNEN", shown);
         Assert.Contains("Content/71213/Name2_1: Polizeiauto", shown);
         Assert.Contains("FanBannerText: Füge deiner Sammlung ein Lego Movie-Pack hinzu", shown);
-        Assert.Contains("banner: Sammler", shown);
+        Assert.Contains("banner: Pack-Betrachter", shown);
         Assert.StartsWith("Neue Packs sind jetzt da!", Get<Text>("Overlay/AlertBox/AlertText").text);
         Assert.Equal("Start", Get<Text>("Overlay/MenuBar/HomeButton/HomeLabel").text);
         TextMeshProUGUI[] bar = Get<TextGroupSize>("Overlay/MenuBar").tmpObjects;
