@@ -179,6 +179,9 @@ public class AlertFromServer : MonoBehaviour {
 		
 		int beginIndex = downloadedText.IndexOf(start) + start.Length; 
 		int endIndex = downloadedText.LastIndexOf(end); 
+		// a file without this language's block leaves its message empty
+		if (beginIndex < start.Length || endIndex < beginIndex)
+			return string.Empty;
 		string results = downloadedText.Substring(beginIndex, endIndex - beginIndex);
 		
 		return results;

@@ -35,6 +35,15 @@ public class TextRuleTests : AppTest
     }
 
     [Fact]
+    public void AFileWithoutOneLanguagesBlockStillGivesTheOthers()
+    {
+        ServeAlert(string.Concat(Languages.Where(l => l != "Danish").Select(l => Block(l, l + " news"))));
+        Assert.Contains("alert: English news", App.Describe());
+        Assert.Contains("alert: German news", Act("tap LanguageController ChangeLanguage 5"));
+        NoErrors();
+    }
+
+    [Fact]
     public void VideoLinksFollowTheCountryAndTheLanguage()
     {
         LocationManager.bInUk = true;
