@@ -121,12 +121,11 @@ public static class Scenes
         colors.badgeLockedColor = new Color(0.3f, 0.3f, 0.3f);
         Add<WaveManager>("WaveManager");
         Add<AnalyticsManager>("AnalyticsManager");
-        if (BadgeManager.BM == null)
-            BadgeManagerWithBanner();
+        BadgeManagerWithBanner();
         return menu;
     }
 
-    /// <summary>The badge manager keeps itself across scene loads, with its banner under it.</summary>
+    /// <summary>The badge manager, with its banner under it; the copy that survived a scene load stays.</summary>
     static void BadgeManagerWithBanner()
     {
         BadgeManager badges = Add<BadgeManager>("BadgeManager");

@@ -20,6 +20,12 @@ public class BadgeManager : MonoBehaviour {
 
     void Awake()
     {
+        // A scene loaded again brings its own copy; the one that survived stays BM.
+        if (BM != null && BM != this)
+        {
+            Destroy(gameObject);
+            return;
+        }
         BM = this;
         // BM is set in Awake and this object survives scene loads, so other scripts can reach BM
         // from any scene.
@@ -48,10 +54,10 @@ public class BadgeManager : MonoBehaviour {
 
     void OnLevelWasLoaded()
     {
-        // After a scene load, a freshly loaded object named "BadgeManager" is destroyed so that
-        // only one survives.
+        // After a scene load, the surviving BM destroys a freshly loaded object named
+        // "BadgeManager" so that only one survives.
         GameObject Checker = GameObject.Find("BadgeManager");
-        if (Checker != null && Checker != this.gameObject)
+        if (BM == this && Checker != null && Checker != this.gameObject)
         {
             Destroy(Checker);
         }
@@ -255,7 +261,7 @@ public class BadgeManager : MonoBehaviour {
     }
     /// <summary>
     /// Awards the Complete badge once every other badge is done. If no Complete badge exists,
-    /// completeBadge stays null.
+    /// nothing is awarded.
     /// </summary>
     public void BadgeCompleteCheck()
     {
@@ -275,7 +281,7 @@ public class BadgeManager : MonoBehaviour {
             }
         }
 
-        if (bShowBanner == true)
+        if (bShowBanner == true && completeBadge != null)
         {
             ShowNotificationBanner(completeBadge);
         }

@@ -49,4 +49,15 @@ public class BadgeRuleTests : AppTest
         // 3 s each after In the Know: Pack Viewer, Wisher, then this one
         Assert.Contains("banner: Completionist", Act("wait 7.5"));
     }
+
+    [Fact]
+    public void WithNoCompleteBadgeTheLastBadgeIsEarnedAlone()
+    {
+        BadgeManager.BM.badges = BadgeManager.BM.badges.Where(b => b.badgeType != BadgeType.Complete).ToArray();
+        foreach (Badge badge in BadgeManager.BM.badges.Where(b => b.Name != "PackViewer"))
+            badge.bCompleted = true;
+        Assert.Contains("banner: Pack Viewer", OpenPack(1, "71213"));
+        Assert.True(Earned("PackViewer"));
+        NoErrors();
+    }
 }
