@@ -34,7 +34,9 @@ public class PageScroll : UIBehaviour, IEndDragHandler, IBeginDragHandler, IDrag
     protected override void Awake()
     {
         base.Awake();
-        ShowItemNumber = string.Empty;
+        // Only the first list starts it empty, so a product asked for before this list exists stays.
+        if (ShowItemNumber == null)
+            ShowItemNumber = string.Empty;
     }
     protected override void OnEnable()
     {
@@ -99,9 +101,9 @@ public class PageScroll : UIBehaviour, IEndDragHandler, IBeginDragHandler, IDrag
         {
             if (SP.goListOfObjects[i] != null)
             {
-                // Assumes every non-null spawned object has a PackObject in its children.
+                // Spawned objects without a PackObject, such as badge tiles, match no product.
                 PackObject myPack = SP.goListOfObjects[i].GetComponentInChildren<PackObject>();
-                if (myPack.myPack.Number == ShowItemNumber)
+                if (myPack != null && myPack.myPack.Number == ShowItemNumber)
                 {
                     myNumber = myPack.myPack.PageImOn;
                 }

@@ -50,6 +50,7 @@ public class NavigationRuleTests : AppTest
         Act("tap 71207 WatchVideo", "tap VideoChooseCharacterScreen ChooseCharacterSetOf2 0", "tap BackButton ChangeState");
         Assert.Equal(MenuState.VideoChooseCharacter, State);
         Assert.Contains("Content/71207/Number: 71207", Act("tap BackButton ChangeState"));
+        Act("tap MenuStates ChangeState 1");
         NoErrors();
     }
 
