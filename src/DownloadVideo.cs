@@ -36,6 +36,11 @@ public class DownloadVideo : MonoBehaviour {
 		}
 		Debug.Log ("DONE!");
 		bDownloading = false;
+		// a failed download is neither saved nor played
+		if (!string.IsNullOrEmpty(www.error)) {
+			Debug.Log ("www.error = " + www.error);
+			yield break;
+		}
 		File.WriteAllBytes(filepath, www.bytes);
 		Play ();
 	}

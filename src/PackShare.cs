@@ -21,10 +21,16 @@ public class PackShare : PackObject
         myPack = ProductManager.PM.GetPackByNumber( gameObject.name );
 
         // The state is set at once from the current title. Later switches come through the event,
-        // which is never unsubscribed here.
+        // until the cell is disabled.
         SwitchShare( Share.S.titleText.text );
 
         Share.S.dOnSwitchShareType += SwitchShare;
+    }
+
+    void OnDisable()
+    {
+        if ( Share.S != null )
+            Share.S.dOnSwitchShareType -= SwitchShare;
     }
 
     void SwitchShare( string s )

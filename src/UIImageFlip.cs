@@ -7,8 +7,8 @@ public class UIImageFlip : MonoBehaviour
 	public bool bOff;
 
 
-	// Use this for initialization
-	void Start () 
+	// Subscribes on every enable, as OnDisable unsubscribes.
+	void OnEnable () 
 	{
 		UISwipe.UIS.dOnDrag += Drag;
 		UISwipe.UIS.dOnDragBegin += DragBegin;

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using TMPro;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -113,6 +114,11 @@ public class JobTests : AppTest
         shown = Act("drag PacksScreen 1500", "wait 1.5");
         Assert.Contains("PackNumber: 71212", shown);
         Assert.DoesNotContain("71202", shown);
+        // back on the page after leaving it, a swipe still flips the pack
+        Act("tap BackButton ChangeState", "tap 71212 ChangeState 0");
+        UISwipe.UIS.OnBeginDrag(new PointerEventData { position = new Vector2(500, 300) });
+        UISwipe.UIS.OnDrag(new PointerEventData { position = new Vector2(400, 300) });
+        Assert.Equal(0.5f, Go("Screens/PacksScreen/PackFlip").transform.localScale.x, 3);
         NoErrors();
     }
 
@@ -269,6 +275,11 @@ public class JobTests : AppTest
         Act("tap VideoChooseCharacterScreen ChooseCharacterSetOf2 1");
         Assert.Contains("movie played: " + VideoHost + "/videos/superman.mp4", Engine.Asked);
         Assert.Contains("analytics event: video_viewed_Superman", Engine.Asked);
+        // no link from the video service: back on the pack it was asked from
+        Engine.Hosts["videoserver.example"] = AlertHost;
+        OpenPack(3, "71202");
+        Assert.Contains("Content/71202/Number: 71202", Act("tap 71202 WatchVideo"));
+        Assert.Equal(MenuState.Packs, State);
         NoErrors();
     }
 
@@ -283,6 +294,14 @@ public class JobTests : AppTest
         Act("tap VideoManager StopVideo");
         Assert.False(Go("FullScreenVideo").activeSelf);
         Assert.True(Go("Background").activeSelf);
+        NoErrors();
+        // a failed download is neither saved nor played
+        File.Delete(file);
+        Engine.Hosts["videoserver.example"] = AlertHost;
+        Restart();
+        Act("tap VideoManager PlayVideo trailer", "wait 1");
+        Assert.False(File.Exists(file));
+        Assert.DoesNotContain("movie played: file://" + file, Engine.Asked);
         NoErrors();
     }
 
@@ -300,8 +319,11 @@ public class JobTests : AppTest
         Act("tap Share SharePicture");
         Assert.True(File.Exists(Path.Combine(Data, "Screenshot_1.png")));
         Assert.True(Earned("ShareCollection"));
+        int listeners = Share.S.dOnSwitchShareType.GetInvocationList().Length;
         Act("tap BackButton ChangeState");
         Assert.Equal(MenuState.MyCollection, State);
+        Act("tap Share ShareCollection");
+        Assert.Equal(listeners, Share.S.dOnSwitchShareType.GetInvocationList().Length);
         NoErrors();
     }
 
