@@ -16,10 +16,11 @@ public class BadgeObject : MonoBehaviour {
 
         myImage.sprite = myBadge.badgeImage;
 
-        // The locked tint is only ever applied here, never cleared, so a reused tile keeps the
-        // tint after unlocking.
+        // A reused tile loses the locked tint once its badge is unlocked.
         if (lockImage.enabled)
             myImage.color = ColorManager.CM.badgeLockedColor;
+        else
+            myImage.color = Color.white;
 
     }
 
@@ -33,6 +34,8 @@ public class BadgeObject : MonoBehaviour {
 
         if (lockImage.enabled)
             myImage.color = ColorManager.CM.badgeLockedColor;
+        else
+            myImage.color = Color.white;
     }
 
     void OnBecameVisible()

@@ -10,6 +10,10 @@ public class BuildRebuildTextSplit : MonoBehaviour
 		myTranslation.dOnDoneTranslating += Split;
 		Split(myText.text);
 	}
+	void OnDisable()
+	{
+		myTranslation.dOnDoneTranslating -= Split;
+	}
 	void Split(string translatedText)
 	{
 		// Text without a slash stays as it is.

@@ -140,6 +140,7 @@ public class DisplayProduct : MonoBehaviour {
             SP.StartSpawn(packList);
         }
 
+        ShowArrowsCheck();
 
         if (PV != null)
         {

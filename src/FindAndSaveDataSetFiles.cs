@@ -27,14 +27,14 @@ public class FindAndSaveDataSetFiles : MonoBehaviour
 		print ("WaitForLoadXML");
 		yield return www;
 		Debug.Log(www.bytes);
-		if(www.bytes != null)
+		if(string.IsNullOrEmpty(www.error))
 		{
 			print("found Lego.xml");
 			// Overwrites any copy already saved by an earlier run.
 			File.WriteAllBytes(Application.persistentDataPath + @"/" + "Lego.xml", www.bytes);
 		}
 		
-		if(www.bytes == null)
+		if(!string.IsNullOrEmpty(www.error))
 		{
 			print("didn't find Lego.xml");
 		}
@@ -44,13 +44,13 @@ public class FindAndSaveDataSetFiles : MonoBehaviour
 		print ("WaitForLoadDAT");
 		yield return www;
 		Debug.Log(www.bytes);
-		if(www.bytes != null)
+		if(string.IsNullOrEmpty(www.error))
 		{
 			print("found Lego.dat");
 			File.WriteAllBytes(Application.persistentDataPath + @"/" + "Lego.dat", www.bytes);
 		}
 		
-		if(www.bytes == null)
+		if(!string.IsNullOrEmpty(www.error))
 		{
 			print("didn't find Lego.dat");
 		}

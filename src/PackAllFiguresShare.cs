@@ -21,12 +21,10 @@ public class PackAllFiguresShare : PackAllFigures
             Share.S.dOnSwitchShareType += ChangeShareType;
     }
 
-    /// <summary>
-    /// Share.S must still exist here, because the handler is removed with no null check.
-    /// </summary>
     void OnDisable()
     {
-        Share.S.dOnSwitchShareType -= ChangeShareType;
+        if ( Share.S != null )
+            Share.S.dOnSwitchShareType -= ChangeShareType;
     }
 
     public override void Initialize( Product newPack )
@@ -46,7 +44,7 @@ public class PackAllFiguresShare : PackAllFigures
     public void ChangeShareType( string type )
     {
         bool bTrue = true;
-        switch ( type.ToUpper() )
+        switch ( type.ToUpperInvariant() )
         {
             case "COLLECTION":
                 if ( myPack.bCollected == false )

@@ -46,9 +46,14 @@ public class RewardMenu : MonoBehaviour
             }
         }
 
-        // Subscribes on every enable with no matching unsubscribe, and does so even when not all
-        // badges are done.
+        // Subscribes on every enable, even when not all badges are done; OnDisable unsubscribes.
         SaveWallpapers.SW.dOnRewardSaved += ShowSaveCompleted;
+    }
+
+    void OnDisable()
+    {
+        if (SaveWallpapers.SW != null)
+            SaveWallpapers.SW.dOnRewardSaved -= ShowSaveCompleted;
     }
 
     void ShowSaveCompleted(string message)

@@ -20,6 +20,12 @@ public class UIGroupImageMove : MonoBehaviour
 
 	void DragBegin()
 	{
+		// a new drag stops the images' pending and running returns
+		for(int i=0; i<myUIImages.Length; i++)
+		{
+			myUIImages[i].CancelInvoke("TurnOff");
+			myUIImages[i].DragBegin();
+		}
 	}
 
 	void DragEnd()
