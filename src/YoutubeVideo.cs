@@ -67,8 +67,7 @@ public class YoutubeVideo : MonoBehaviour
 			MonoBehaviour.print("www.error = " + www.error);
 			// nothing to play: back to the menu the video was asked from, as the back button goes
 			BackButtonNavigation.BBN.bDontReloadState = true;
-			MenuStates.MS.ChangeState(LeavingApp.LA.menuToReturnTo);
-			LeavingApp.LA.menuToReturnTo = MenuState.None;
+			LeavingApp.LA.GoBack();
 		}
 	}
 
