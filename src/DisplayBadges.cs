@@ -62,7 +62,7 @@ public class DisplayBadges : MonoBehaviour {
     {
         if (SB != null)
         {
-            SB.ClearSpawnedObejcts();
+            SB.ClearSpawnedObjects();
         }
         if (PV != null)
         {

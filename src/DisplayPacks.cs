@@ -232,7 +232,7 @@ public class DisplayPacks : MonoBehaviour {
     {
         if (S != null)
         {
-            S.ClearSpawnedObejcts();
+            S.ClearSpawnedObjects();
         }
         if (PV != null)
         {

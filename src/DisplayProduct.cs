@@ -171,7 +171,7 @@ public class DisplayProduct : MonoBehaviour {
     {
         if (SP != null)
         {
-            SP.ClearSpawnedObejcts();
+            SP.ClearSpawnedObjects();
         }
         if (PV != null)
         {

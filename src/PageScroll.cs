@@ -102,10 +102,10 @@ public class PageScroll : UIBehaviour, IEndDragHandler, IBeginDragHandler, IDrag
             if (SP.goListOfObjects[i] != null)
             {
                 // Spawned objects without a PackObject, such as badge tiles, match no product.
-                PackObject myPack = SP.goListOfObjects[i].GetComponentInChildren<PackObject>();
-                if (myPack != null && myPack.myPack.Number == ShowItemNumber)
+                PackObject packObject = SP.goListOfObjects[i].GetComponentInChildren<PackObject>();
+                if (packObject != null && packObject.myPack.Number == ShowItemNumber)
                 {
-                    myNumber = myPack.myPack.PageImOn;
+                    myNumber = packObject.myPack.PageImOn;
                 }
             }
 

@@ -75,7 +75,7 @@ public class Spawner : MonoBehaviour {
     /// <summary>
     /// Sends Die to every tile made so far, then forgets them.
     /// </summary>
-    public void ClearSpawnedObejcts()
+    public void ClearSpawnedObjects()
     {
         for (int i = 0; i < goListOfObjects.Length; i++)
         {

@@ -45,9 +45,9 @@ public class VideoManager : MonoBehaviour
 		goUIBackground.SetActive(false);
 
 		// Only builds and logs the link; playback is not started here.
-		string sStringNow = link + name + ".mp4";
+		string sVideoUrl = link + name + ".mp4";
 	
-		print ("PlayVideo = " + sStringNow);
+		print ("PlayVideo = " + sVideoUrl);
 	}
 
 	public void StopVideo()

@@ -33,9 +33,9 @@ public class YoutubeVideo : MonoBehaviour
 	{
 		MonoBehaviour.print("PlayVideo");
 		string url = serverGetVideoFile + "?videoid=" + vID + "&type=Download";
-		WWWForm wWWForm = new WWWForm();
-		wWWForm.AddField("key", "YOUR_SERVER_KEY");
-		WWW www = new WWW(url, wWWForm);
+		WWWForm form = new WWWForm();
+		form.AddField("key", "YOUR_SERVER_KEY");
+		WWW www = new WWW(url, form);
 		StartCoroutine(WaitForConnection(www));
 		if (MenuStates.MS.currentState == MenuState.Packs)
 		{
