@@ -164,8 +164,7 @@ public class BackButtonNavigation : MonoBehaviour {
 				print ("loaded level = "+Application.loadedLevel);
 				// Scene 0 reopens the current pack's product page through pack navigation. Scene 1
 				// switches to Packs. Other scenes do nothing.
-				int loadLvl = Application.loadedLevel;
-				switch (loadLvl)
+				switch (Application.loadedLevel)
 				{
 					case 0: // home screen
 					

@@ -88,18 +88,13 @@ public class GLOBAL : MonoBehaviour {
         }
         set
         {
-            bool boolToSetTo = true;
             switch (value)
             {
                 case false:
                     PlayerPrefs.SetInt("bAudio", 0);
                     break;
                 case true:
-                    if (value == boolToSetTo)
-                    {
-                        PlayerPrefs.SetInt("bAudio", 1);
-
-                    }
+                    PlayerPrefs.SetInt("bAudio", 1);
                     break;
             }
 
@@ -126,18 +121,13 @@ public class GLOBAL : MonoBehaviour {
         }
         set
         {
-            bool boolToSetTo = true;
             switch (value)
             {
                 case false:
                     PlayerPrefs.SetInt("bShowedComic", 0);
                     break;
                 case true:
-                    if (value == boolToSetTo)
-                    {
-                        PlayerPrefs.SetInt("bShowedComic", 1);
-
-                    }
+                    PlayerPrefs.SetInt("bShowedComic", 1);
                     break;
             }
 

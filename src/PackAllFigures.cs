@@ -116,8 +116,6 @@ public class PackAllFigures : PackObject
 
     public override void Initialize( Product newPack )
     {
-        bool bTrue = true;
-
         base.Initialize( newPack );
 
         // Subclass prefabs without a characterImage skip all visual setup and only keep myPack.
@@ -134,7 +132,7 @@ public class PackAllFigures : PackObject
                 goAvailableButtons.SetActive( false );
                 goComingSoonButton.SetActive( true );
             }
-            else if ( bAvailable == bTrue )
+            else if ( bAvailable == true )
             {
                 goAvailableButtons.SetActive( true );
                 goComingSoonButton.SetActive( false );
@@ -268,9 +266,7 @@ public class PackAllFigures : PackObject
     /// </summary>
     public void AddToCollection()
     {
-        bool bTrue = true;
-        bool bFalse = !bTrue;
-        if ( myPack.bCollected == bFalse )
+        if ( myPack.bCollected == false )
         {
             print( "AddToCollection" );
             myPack.bCollected = ProductManager.PM.AddItemToCollection( myPack );
@@ -279,7 +275,7 @@ public class PackAllFigures : PackObject
             BadgeManager.BM.BadgeFanOfSeriesCheck( myPack.series );
             AnalyticsManager.AM.SendEvent( "collection_add_" + myPack.CharacterName );
         }
-        else if ( myPack.bCollected == bTrue )
+        else if ( myPack.bCollected == true )
         {
             print( "Remove from collection" );
             myPack.bCollected = ProductManager.PM.RemoveItemFromCollection( myPack );
@@ -294,9 +290,7 @@ public class PackAllFigures : PackObject
     /// </summary>
     public void AddToWishlist()
     {
-        bool bTrue = true;
-        bool bFalse = !bTrue;
-        if ( myPack.bWishlist == bFalse )
+        if ( myPack.bWishlist == false )
         {
             print( "AddToWishlist" );
             myPack.bWishlist = ProductManager.PM.AddItemToWishlist( myPack );
@@ -305,7 +299,7 @@ public class PackAllFigures : PackObject
             BadgeManager.BM.BadgeFanOfSeriesCheck( myPack.series );
             AnalyticsManager.AM.SendEvent( "wishlist_add_" + myPack.CharacterName );
         }
-        else if ( myPack.bWishlist == bTrue )
+        else if ( myPack.bWishlist == true )
         {
             print( "Remove from wishlist" );
             myPack.bWishlist = ProductManager.PM.RemoveItemFromWishlist( myPack );
@@ -320,8 +314,6 @@ public class PackAllFigures : PackObject
     /// </summary>
     public void SetCollectionWishlistButtons()
     {
-        bool bTrue = true;
-
         if ( myPack.bCollected == false )
         {
             string sBtnText = LanguageController.LC.GetTranslation( Translation.addToCollection_56 );
@@ -329,7 +321,7 @@ public class PackAllFigures : PackObject
             addToCollectionText.text = sBtnText.ToUpper();
             addToCollectionImage.color = ColorManager.CM.darkBlueColor;
         }
-        else if ( myPack.bCollected == bTrue )
+        else if ( myPack.bCollected == true )
         {
             string sBtnText = LanguageController.LC.GetTranslation( Translation.RemoveFromCollection_94 );
             addToCollectionTMP.text = sBtnText.ToUpper();
@@ -349,7 +341,7 @@ public class PackAllFigures : PackObject
             addToWishlistImage.color = ColorManager.CM.darkBlueColor;
             addToWishlistImage_comingSoon.color = ColorManager.CM.darkBlueColor;
         }
-        else if ( myPack.bWishlist == bTrue )
+        else if ( myPack.bWishlist == true )
         {
             string sBtnText = LanguageController.LC.GetTranslation( Translation.RemoveFromWishlist_95 );
             addToWishListTMP.text = sBtnText.ToUpper();

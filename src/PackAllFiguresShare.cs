@@ -43,7 +43,6 @@ public class PackAllFiguresShare : PackAllFigures
     /// </summary>
     public void ChangeShareType( string type )
     {
-        bool bTrue = true;
         switch ( type.ToUpperInvariant() )
         {
             case "COLLECTION":
@@ -52,7 +51,7 @@ public class PackAllFiguresShare : PackAllFigures
                     logoImage.color = new Color( 1, 1, 1, 0.25f );
                     productText.color = new Color( 1, 1, 1, 0.25f );
                 }
-                else if ( myPack.bCollected == bTrue )
+                else if ( myPack.bCollected == true )
                 {
                     logoImage.color = new Color( 1, 1, 1, 1 );
                     productText.color = new Color( 1, 1, 1, 1 );
@@ -64,21 +63,21 @@ public class PackAllFiguresShare : PackAllFigures
                 {
                     if ( myPack.bCollected == false )
                         characterSet2[ i ].color = new Color( 1, 1, 1, 0.25f );
-                    else if ( myPack.bCollected == bTrue )
+                    else if ( myPack.bCollected == true )
                         characterSet2[ i ].color = new Color( 1, 1, 1, 1 );
                 }
                 for ( int i = 0; i < characterSet3.Length; i++ )
                 {
                     if ( myPack.bCollected == false )
                         characterSet3[ i ].color = new Color( 1, 1, 1, 0.25f );
-                    else if ( myPack.bCollected == bTrue )
+                    else if ( myPack.bCollected == true )
                         characterSet3[ i ].color = new Color( 1, 1, 1, 1 );
                 }
                 for ( int i = 0; i < characterSet4.Length; i++ )
                 {
                     if ( myPack.bCollected == false )
                         characterSet4[ i ].color = new Color( 1, 1, 1, 0.25f );
-                    else if ( myPack.bCollected == bTrue )
+                    else if ( myPack.bCollected == true )
                         characterSet4[ i ].color = new Color( 1, 1, 1, 1 );
                 }
                 break;
@@ -88,7 +87,7 @@ public class PackAllFiguresShare : PackAllFigures
                     logoImage.color = new Color( 1, 1, 1, 0.25f );
                     productText.color = new Color( 1, 1, 1, 0.25f );
                 }
-                else if ( myPack.bWishlist == bTrue )
+                else if ( myPack.bWishlist == true )
                 {
                     logoImage.color = new Color( 1, 1, 1, 1 );
                     productText.color = new Color( 1, 1, 1, 1 );
@@ -98,21 +97,21 @@ public class PackAllFiguresShare : PackAllFigures
                 {
                     if ( myPack.bWishlist == false )
                         characterSet2[ i ].color = new Color( 1, 1, 1, 0.25f );
-                    else if ( myPack.bWishlist == bTrue )
+                    else if ( myPack.bWishlist == true )
                         characterSet2[ i ].color = new Color( 1, 1, 1, 1 );
                 }
                 for ( int i = 0; i < characterSet3.Length; i++ )
                 {
                     if ( myPack.bWishlist == false )
                         characterSet3[ i ].color = new Color( 1, 1, 1, 0.25f );
-                    else if ( myPack.bWishlist == bTrue )
+                    else if ( myPack.bWishlist == true )
                         characterSet3[ i ].color = new Color( 1, 1, 1, 1 );
                 }
                 for ( int i = 0; i < characterSet4.Length; i++ )
                 {
                     if ( myPack.bWishlist == false )
                         characterSet4[ i ].color = new Color( 1, 1, 1, 0.25f );
-                    else if ( myPack.bWishlist == bTrue )
+                    else if ( myPack.bWishlist == true )
                         characterSet4[ i ].color = new Color( 1, 1, 1, 1 );
                 }
                 break;

@@ -35,8 +35,6 @@ public class PackShare : PackObject
 
     void SwitchShare( string s )
     {
-        bool bTrue = true;
-
         // The match is exact and case-sensitive against the title text. Any other title changes
         // nothing.
         switch ( s )
@@ -49,7 +47,7 @@ public class PackShare : PackObject
                     goOn.SetActive( false );
                     goOff.SetActive( true );
                 }
-                else if ( myPack.bWishlist == bTrue )
+                else if ( myPack.bWishlist == true )
                 {
                     productText.color = new Color( 1, 1, 1, 1 );
                     numberText.color = new Color( 1, 1, 1, 1 );
@@ -65,7 +63,7 @@ public class PackShare : PackObject
                     goOn.SetActive( false );
                     goOff.SetActive( true );
                 }
-                else if ( myPack.bCollected == bTrue )
+                else if ( myPack.bCollected == true )
                 {
                     productText.color = new Color( 1, 1, 1, 1 );
                     numberText.color = new Color( 1, 1, 1, 1 );

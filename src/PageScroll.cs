@@ -163,7 +163,7 @@ public class PageScroll : UIBehaviour, IEndDragHandler, IBeginDragHandler, IDrag
         // when pages is 0, which gives -1.
         if (pageIndex >= SP.pages-1)
         {
-            pageIndex = (int)SP.pages - 1;
+            pageIndex = SP.pages - 1;
         }
 
   

@@ -53,11 +53,9 @@ public class ScanResults_Scan : MonoBehaviour
 		BadgeManager.BM.BadgeScanCheck();
 		// Target names are the character name, optionally with "-bottom" or "-top", and
 		// underscores for spaces; "Bad_Cop-top" becomes "Bad Cop".
-		string charName1 = name.Replace("-bottom", System.String.Empty);
-		string charName2 = charName1.Replace("-top", System.String.Empty);
-		string charName3 = charName2.Replace("_", " ");
-		print ("finalName = " + charName3);
-		myPack = ProductManager.PM.GetPackByCharacterName(charName3);
+		string characterName = name.Replace("-bottom", string.Empty).Replace("-top", string.Empty).Replace("_", " ");
+		print ("finalName = " + characterName);
+		myPack = ProductManager.PM.GetPackByCharacterName(characterName);
 		print ("myPack.charactername = " + myPack.CharacterName);
 		if(myPack.PackType == Pack.Starter){
 			MenuStates.MS.ChangeState(MenuState.Packs_Starter);

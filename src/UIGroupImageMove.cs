@@ -11,7 +11,7 @@ public class UIGroupImageMove : MonoBehaviour
 	void Start () 
 	{
 		// Each image's share of the stagger; with four images this is 0.25.
-		myPerc = 1.0f / (float)myUIImages.Length;
+		myPerc = 1.0f / myUIImages.Length;
 
 		UISwipe.UIS.dOnDrag += Drag;
 		UISwipe.UIS.dOnDragBegin += DragBegin;

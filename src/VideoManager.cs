@@ -65,8 +65,6 @@ public class VideoManager : MonoBehaviour
 
 		string sNew = string.Empty;
 
-		bool bTurnOn = true;
-
 		for(int i=0; i<videos.Length;i++)
 		{
 
@@ -77,8 +75,7 @@ public class VideoManager : MonoBehaviour
 				if(!LocationManager.bInUk) 
 					sNew = videos[i].url_English;
 				
-				// bTurnOn is always true, so UK players get url_UK.
-				if(LocationManager.bInUk == bTurnOn) 
+				if(LocationManager.bInUk) 
 					sNew = videos[i].url_UK;
 					
 				break;

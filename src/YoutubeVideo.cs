@@ -31,7 +31,7 @@ public class YoutubeVideo : MonoBehaviour
 
 	public void PlayVideo(string vID)
 	{
-		MonoBehaviour.print("PlayVideo");
+		print("PlayVideo");
 		string url = serverGetVideoFile + "?videoid=" + vID + "&type=Download";
 		WWWForm form = new WWWForm();
 		form.AddField("key", "YOUR_SERVER_KEY");
@@ -64,7 +64,7 @@ public class YoutubeVideo : MonoBehaviour
 		}
 		if (www.text == string.Empty)
 		{
-			MonoBehaviour.print("www.error = " + www.error);
+			print("www.error = " + www.error);
 			// nothing to play: back to the menu the video was asked from, as the back button goes
 			BackButtonNavigation.BBN.bDontReloadState = true;
 			LeavingApp.LA.GoBack();
