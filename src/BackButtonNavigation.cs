@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Picks the menu the back button returns to from the current MenuState, using flags set when a
@@ -120,23 +119,10 @@ public class BackButtonNavigation : MonoBehaviour {
 			print ("share");
 			// Share goes back to the collection or the wish list, chosen by the source screen's
 			// title. Any other title leaves the state unchanged.
-			string sourceSceneName = Share.S.currentScene;
-			if (sourceSceneName != null) {
-				// The table is static and built on first use, so all instances share it.
-				if (_backMenuDict == null) {
-					var dict = new Dictionary<string, int>(2);
-					dict.Add("MY COLLECTION",0);
-					dict.Add("MY WISH LIST",1);
-				
-					_backMenuDict = dict; 
-				}
-				int caseKey;
-				if (_backMenuDict.TryGetValue(sourceSceneName, out caseKey)) {
-					switch (caseKey) {
-		        		case 0: MS.ChangeState(MenuState.MyCollection); break;
-					    case 1: MS.ChangeState(MenuState.WishList); break; 
-					}
-	        	}
+			switch (Share.S.currentScene)
+			{
+				case "MY COLLECTION": MS.ChangeState(MenuState.MyCollection); break;
+				case "MY WISH LIST": MS.ChangeState(MenuState.WishList); break;
 			}
 		}
 
@@ -211,8 +197,6 @@ public class BackButtonNavigation : MonoBehaviour {
 			}
 		}
 	}
-
-	private static Dictionary<string, int> _backMenuDict = null;
 
 	public void SetStarter ()
 	{

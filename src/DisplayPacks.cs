@@ -31,8 +31,6 @@ public class DisplayPacks : MonoBehaviour {
     IList<Product> packList = new List<Product>();
     IList<Series> seriesList = new List<Series>();
 
-    private static Dictionary<string, int> db;
-
     void OnEnable()
     {
         if (BackButtonNavigation.BBN != null)

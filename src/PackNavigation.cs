@@ -19,7 +19,6 @@ public class PackNavigation : MonoBehaviour
 	public Image logoImage;
 	public PackObject PO;
 	public IList<Product> currentPackList = new List<Product>();
-	private static Dictionary<string, int> dh;
 	
 	void Awake()
 	{
