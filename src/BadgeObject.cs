@@ -56,7 +56,7 @@ public class BadgeObject : MonoBehaviour {
         // enable.
         BadgeManager.BM.currentBadge = myBadge;
 
-        MenuStates.MS.ChangeState(16);
+        MenuStates.MS.ChangeState(MenuState.Badges_Requirements);
     }
 
     void Die()

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Holds the badge name and description fields. The window is closed by going back to menu state 1.
+/// Holds the badge name and description fields. The window is closed by going back to the Badges menu.
 /// </summary>
 public class BadgeRequirements : MonoBehaviour {
 
@@ -22,6 +22,6 @@ public class BadgeRequirements : MonoBehaviour {
 
     public void CloseWindow()
     {
-        MenuStates.MS.ChangeState(1);
+        MenuStates.MS.ChangeState(MenuState.Badges);
     }
 }

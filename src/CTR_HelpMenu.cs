@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class CTR_HelpMenu : MonoBehaviour
 {
-    public CTR_HelpMenu()
-    {
-
-    }
-
     public void Click(string name)
     {
         AnalyticsManager.AM.SendEvent("click_" + name);
