@@ -196,17 +196,17 @@ public class PackAllFigures : PackObject
             case 2:
                 for ( int i = 0; i < myPack.characters.Length; i++ )
                 {
-                    string sArrayAtNum = myPack.characters[ i ];
+                    string sCharacterName = myPack.characters[ i ];
                     characterSet2[ i ].enabled = true;
                     characterSet2[ i ].preserveAspect = true;
                     // Sprite paths use the lower-cased figure name under Resources/Characters. A
                     // missing file gives a null sprite and no error.
-                    characterSet2[ i ].sprite = Resources.Load<Sprite>( "Characters/" + sArrayAtNum.ToLower() );
+                    characterSet2[ i ].sprite = Resources.Load<Sprite>( "Characters/" + sCharacterName.ToLower() );
 
                     if ( characterText2[ i ] != null )
                     {
                         characterText2[ i ].enabled = true;
-                        string characterText = LanguageController.LC.GetCharacterTranslation( sArrayAtNum );
+                        string characterText = LanguageController.LC.GetCharacterTranslation( sCharacterName );
                         characterText2[ i ].text = characterText;
                     }
                 }
@@ -214,15 +214,15 @@ public class PackAllFigures : PackObject
             case 3:
                 for ( int i = 0; i < myPack.characters.Length; i++ )
                 {
-                    string sArrayAtNum = myPack.characters[ i ];
+                    string sCharacterName = myPack.characters[ i ];
                     characterSet3[ i ].enabled = true;
                     characterSet3[ i ].preserveAspect = true;
-                    characterSet3[ i ].sprite = Resources.Load<Sprite>( "Characters/" + sArrayAtNum.ToLower() );
+                    characterSet3[ i ].sprite = Resources.Load<Sprite>( "Characters/" + sCharacterName.ToLower() );
 
                     if ( characterText3[ i ] != null )
                     {
                         characterText3[ i ].enabled = true;
-                        string characterText = LanguageController.LC.GetCharacterTranslation( sArrayAtNum );
+                        string characterText = LanguageController.LC.GetCharacterTranslation( sCharacterName );
                         characterText3[ i ].text = characterText;
                     }
                 }
@@ -230,15 +230,15 @@ public class PackAllFigures : PackObject
             case 4:
                 for ( int i = 0; i < myPack.characters.Length; i++ )
                 {
-                    string sArrayAtNum = myPack.characters[ i ];
+                    string sCharacterName = myPack.characters[ i ];
                     characterSet4[ i ].enabled = true;
                     characterSet4[ i ].preserveAspect = true;
-                    characterSet4[ i ].sprite = Resources.Load<Sprite>( "Characters/" + sArrayAtNum.ToLower() );
+                    characterSet4[ i ].sprite = Resources.Load<Sprite>( "Characters/" + sCharacterName.ToLower() );
 
                     if ( characterText4[ i ] != null )
                     {
                         characterText4[ i ].enabled = true;
-                        string characterText = LanguageController.LC.GetCharacterTranslation( sArrayAtNum );
+                        string characterText = LanguageController.LC.GetCharacterTranslation( sCharacterName );
                         characterText4[ i ].text = characterText;
                     }
                 }

@@ -44,16 +44,14 @@ public class VideoChooseCharacter : MonoBehaviour
 		characterSetOf2[0].Name = myPack.characters[1];
 		characterSetOf2[0].VideoName = myPack.videoURL[0];
 
-		string sNewName = myPack.characters[1];
 		// Sprite comes from Resources/Characters/ with the lowercased name; a missing file leaves
 		// a null sprite.
-		imageSetOf2[0].sprite = Resources.Load<Sprite>("Characters/" + sNewName.ToLower());
+		imageSetOf2[0].sprite = Resources.Load<Sprite>("Characters/" + myPack.characters[1].ToLower());
 
 		characterSetOf2[1].Name = myPack.characters[2];
 		characterSetOf2[1].VideoName = myPack.videoURL[1];
 
-		string sNewName2 = myPack.characters[2];
-		imageSetOf2[1].sprite = Resources.Load<Sprite>("Characters/" + sNewName2.ToLower());
+		imageSetOf2[1].sprite = Resources.Load<Sprite>("Characters/" + myPack.characters[2].ToLower());
 
 	}
 	public void SetCharacters3(Product myPack)
@@ -64,21 +62,18 @@ public class VideoChooseCharacter : MonoBehaviour
 		characterSetOf3[0].Name = myPack.characters[1];
 		characterSetOf3[0].VideoName = myPack.videoURL[0];
 
-		string sNewName = myPack.characters[1];
-		imageSetOf3[0].sprite = Resources.Load<Sprite>("Characters/" + sNewName.ToLower());
+		imageSetOf3[0].sprite = Resources.Load<Sprite>("Characters/" + myPack.characters[1].ToLower());
 
 
 		characterSetOf3[1].Name = myPack.characters[2];
 		characterSetOf3[1].VideoName = myPack.videoURL[1];
 
-		string sNewName2 = myPack.characters[2];
-		imageSetOf3[1].sprite = Resources.Load<Sprite>("Characters/" + sNewName2.ToLower());
+		imageSetOf3[1].sprite = Resources.Load<Sprite>("Characters/" + myPack.characters[2].ToLower());
 
 
 		characterSetOf3[2].Name = myPack.characters[3];
 		characterSetOf3[2].VideoName = myPack.videoURL[2];
 
-		string sNewName3 = myPack.characters[3];
-		imageSetOf3[2].sprite = Resources.Load<Sprite>("Characters/" + sNewName3.ToLower());
+		imageSetOf3[2].sprite = Resources.Load<Sprite>("Characters/" + myPack.characters[3].ToLower());
 	}
 }
